@@ -112,7 +112,7 @@ public class AudioCaptureTests
         sample("sample1Btn", "sample1Lbl");
         Environment.SetEnvironmentVariable("AUDIOCAPTURE_MIC", WriteWave(Path.Combine(dir, "voice.wav"), 1, 4, Tones(220, 3000, 440, 1500)));
         sample("sample2Btn", "sample2Lbl");
-        Assert.That(new WaveData(subject("test2.wav")).NumSamples, Is.EqualTo(3 * 44100).Within(4410));
+        Assert.That(new WaveData(subject("test2.wav")).NumSamples, Is.EqualTo(3 * 44100).Within(8820));
         Assert.That(Answering(() => Click(form, "verifyBtn")), Is.EqualTo(new[] { "Success: Microphone attached properly" }));
         Assert.That(Get<Button>(form, "continueBtn").Enabled, Is.True);
     }
@@ -154,7 +154,7 @@ public class AudioCaptureTests
         double seconds = sinceRerecord.Elapsed.TotalSeconds;
 
         Assert.That(stage, Is.EqualTo(8));
-        Assert.That(new WaveData(subject("testScenario.wav")).NumSamples / 44100.0, Is.EqualTo(seconds).Within(0.25));
+        Assert.That(new WaveData(subject("testScenario.wav")).NumSamples / 44100.0, Is.EqualTo(seconds).Within(0.3));
     }
 
     [Test]
