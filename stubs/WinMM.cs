@@ -41,11 +41,12 @@ namespace AudioCapture
             if (verb == "open")
             {
                 d = new Device();
-                if (!target.Equals("new", StringComparison.OrdinalIgnoreCase))
+                string path = target.Trim('"');
+                if (!path.Equals("new", StringComparison.OrdinalIgnoreCase))
                 {
-                    if (!File.Exists(target.Trim('"')))
+                    if (!File.Exists(path))
                         return MCIERR_FILE_NOT_FOUND;
-                    WaveData wave = new WaveData(target.Trim('"'));
+                    WaveData wave = new WaveData(path);
                     d.length = (long)wave.NumSamples * 1000 / wave.sampleRate;
                 }
                 devices[Regex.Match(rest, "alias\\s+(\\S+)", RegexOptions.IgnoreCase).Groups[1].Value.ToLower()] = d;

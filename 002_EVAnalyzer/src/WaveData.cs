@@ -191,12 +191,12 @@ public class WaveData
     /// </summary>
     private double[] drawingData(double[] spec, int freqWindow, int freqStart, int width, bool logMag)
     {
-        double max = spec.Max();
+        double max = spec.Max(), binHz = hzPerBin(spec);
         double[] cols = new double[width];
         for (int i = 0; i < width; i++)
         {
-            int lo = (int)Math.Round((freqStart + (double)i * freqWindow / width) / hzPerBin(spec));
-            int hi = (int)Math.Round((freqStart + (double)(i + 1) * freqWindow / width) / hzPerBin(spec));
+            int lo = (int)Math.Round((freqStart + (double)i * freqWindow / width) / binHz);
+            int hi = (int)Math.Round((freqStart + (double)(i + 1) * freqWindow / width) / binHz);
             for (int b = lo; b <= Math.Max(lo, hi - 1); b++)
                 if (b >= 0 && b < spec.Length && spec[b] > cols[i])
                     cols[i] = spec[b];
