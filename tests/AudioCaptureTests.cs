@@ -161,7 +161,11 @@ public class AudioCaptureTests
     public void RestartGoesBackToTheCurrentIntroSlide()
     {
         enter(5);
-        foreach (int[] fromTo in new[] { new[] { 6, 5 }, new[] { 9, 8 }, new[] { 12, 11 }, new[] { 16, 14 } })
+        PumpUntil(() => stage == 6);
+        Click(form, "previousBtn");
+        Assert.That(stage, Is.EqualTo(5));
+        Assert.That(Get<Timer>(form, "scenarioPlaying").Enabled, Is.False, "the prompt's polling stops");
+        foreach (int[] fromTo in new[] { new[] { 6, 5 }, new[] { 9, 8 }, new[] { 12, 11 }, new[] { 16, 14 }, new[] { 19, 17 } })
         {
             stage = fromTo[0];
             Click(form, "previousBtn");
@@ -174,9 +178,18 @@ public class AudioCaptureTests
     {
         enter(20);
         Assert.That(Get<Button>(form, "continueBtn").Text, Is.EqualTo("Finish"));
+        // As a passed microphone check leaves them; and a deleted folder leaves a gap in the numbers.
+        Get<Label>(form, "sample1Lbl").Text = Get<Label>(form, "sample2Lbl").Text = "Data Recorded";
+        Directory.Delete(Path.Combine(dir, "Subjects", "Subject_1"));
 
         Click(form, "continueBtn");
         Assert.That(stage, Is.EqualTo(0));
         Assert.That(Directory.Exists(Path.Combine(dir, "Subjects", "Subject_4")));
+
+        // The next subject checks the microphone afresh: one sample does not enable Verify.
+        Click(form, "continueBtn");
+        Click(form, "continueBtn");
+        sample("sample1Btn", "sample1Lbl");
+        Assert.That(Get<Button>(form, "verifyBtn").Enabled, Is.False);
     }
 }

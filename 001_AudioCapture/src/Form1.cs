@@ -97,10 +97,11 @@ namespace AudioCapture
         {
             DirectoryInfo diTemp = new DirectoryInfo(initialPath + "\\Subjects");
             DirectoryInfo[] diTempArray = diTemp.GetDirectories();
-            // The new number is the count of existing subfolders of any name, plus one. For
-            // example, three folders give Subject_4. The Subjects folder must already exist, or
-            // GetDirectories throws.
+            // The new number is the count of existing subfolders of any name, plus one, or the
+            // next one up whose folder does not exist yet. For example, three folders give
+            // Subject_4. The Subjects folder must already exist, or GetDirectories throws.
             subjectID = diTempArray.Length + 1;
+            while (Directory.Exists(initialPath + "\\Subjects\\Subject_" + subjectID)) subjectID++;
 
             Directory.CreateDirectory(initialPath+"\\Subjects\\Subject_" + subjectID);
 
@@ -512,7 +513,7 @@ namespace AudioCapture
                 WinMM.mciSendString(commandStr, null, 0, IntPtr.Zero);
 
 
-                // The previous button is disabled because restartClick maps no stage above 16.
+                // The previous button is disabled because restartClick maps no stage above 19.
                 // Continue stays enabled so Finish can reach stage 21.
                 previousBtn.Enabled = false;
                 continueBtn.Text = "Finish";
@@ -523,6 +524,15 @@ namespace AudioCapture
             {
                 verifyBtn.Enabled = false;
                 verifyBtn.Text = "Verify";
+                // The sample labels record which tests are done, so they start again for the next
+                // subject, as does the previous button's text.
+                sample1Lbl.Text = "Data Needed";
+                sample1Lbl.ForeColor = Color.Black;
+                sample1Btn.Text = "Sample";
+                sample2Lbl.Text = "Data Needed";
+                sample2Lbl.ForeColor = Color.Black;
+                sample2Btn.Text = "Sample";
+                previousBtn.Text = "<- Previous";
                 // Stage 0 with a fresh subject folder means the next participant starts again from
                 // microphone attachment and testing.
                 stage = 0;
@@ -568,15 +578,16 @@ namespace AudioCapture
         {
             // The timer is not null here, because this method is reached only at stage 5 or later
             // and stage 5 creates it. Stopping it keeps a pending intro slide from advancing after
-            // the restart.
+            // the restart. A prompt that is still playing stops being polled as well.
             nextSlideTimer.Stop();
+            if (scenarioPlaying != null) scenarioPlaying.Stop();
             string commandStr = "stop MediaFile";
             WinMM.mciSendString(commandStr, null, 0, IntPtr.Zero);
 
             commandStr = "close MediaFile";
             WinMM.mciSendString(commandStr, null, 0, IntPtr.Zero);
 
-            // Only stages 5 to 16 are mapped back, each to the stage just before the current intro
+            // Only stages 5 to 19 are mapped back, each to the stage just before the current intro
             // slide. The continueBtn_Click call below then adds one, so the participant lands on
             // that intro again. For example, restarting during stage 9 sets stage 7, and the call
             // shows the scenario 1 intro at stage 8.
@@ -584,6 +595,7 @@ namespace AudioCapture
             if (stage >= 8 && stage <= 10) stage = 7;
             if (stage >= 11 && stage <= 13) stage = 10;
             if (stage >= 14 && stage <= 16) stage = 13;
+            if (stage >= 17 && stage <= 19) stage = 16;
 
             continueBtn_Click(sender, e);
         }
@@ -622,6 +634,14 @@ namespace AudioCapture
                     sample1Lbl.Visible = false;
                     sample1Btn.Visible = false;
                     continueBtn.Enabled = true;
+                }
+                if (stage == 3)
+                {
+                    pb1.Image = AudioCapture.Properties.Resources.Survey;
+                    yearsBox.Visible = true;
+                    yearsLbl.Visible = true;
+                    maleRBtn.Visible = true;
+                    femaleRBtn.Visible = true;
                 }
                 if (stage == 2)
                 {
