@@ -61,6 +61,8 @@ public class NearestNeighborTests
         int tableSum = Regex.Matches(result, "^\\d+( \\| \\d+){3}$", RegexOptions.Multiline).Cast<Match>()
             .SelectMany(m => m.Value.Split('|')).Sum(n => int.Parse(n.Trim()));
         Assert.That(tableSum, Is.EqualTo(24));
+        // Each record is listed with the neighbours that voted for its label.
+        Assert.That(result, Does.Match("\n0:(\n\t\\d+, [\\d.]+, 0){3}\n0, 0, True"));
     }
 
     [Test]
@@ -76,12 +78,18 @@ public class NearestNeighborTests
 
         Get<ListBox>(form, "attrListBox").SetSelected(0, true);
         Get<ListBox>(form, "classListBox").SelectedIndex = 3;
-        foreach (string k in new[] { "x", "0" })
+        foreach (string k in new[] { "x", "0", "24" })
         {
             kBox.Text = k;
             Click(form, "calcBtn");
             Assert.That(resultBox.Text, Is.EqualTo("Error in Calculation...Halting"), "k = " + k);
         }
+
+        // pitch, with values up to 4.9, is no class column for the 4 by 4 table.
+        kBox.Text = "3";
+        Get<ListBox>(form, "classListBox").SelectedIndex = 0;
+        Click(form, "calcBtn");
+        Assert.That(resultBox.Text, Is.EqualTo("Error in Calculation...Halting"), "class values above 3");
     }
 
     [Test]

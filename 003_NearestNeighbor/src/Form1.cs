@@ -95,11 +95,6 @@ namespace Nearest_Neighbor
                     continue;
                 }
 
-                double c = FullData[attrCount-1, index];
-                double d = FullData[attrCount-1, i];
-
-                if (c == d) continue;
-
                 double max = -1;
                 int maxIndex = -1;
 
@@ -204,8 +199,12 @@ namespace Nearest_Neighbor
             {
                 return;
             }
-            if (k < 1)
+            if (k < 1 || k >= instCount)
                 return;
+            // Class values must be integers from 0 to 3 to index the 4 by 4 table below.
+            for (int i = 0; i < instCount; i++)
+                if ((int)FullData[classListBox.SelectedIndex, i] < 0 || (int)FullData[classListBox.SelectedIndex, i] > 3)
+                    return;
             resultBox.Text = "Processing, please wait...";
 
             // Rebuilt on each click because the selected attributes may have changed. This is
@@ -231,8 +230,8 @@ namespace Nearest_Neighbor
                 }
             }
 
-            // Class values must be integers from 0 to 3 to index this 4 by 4 table. They are cast
-            // from double, so 2.7 becomes 2.
+            // Class values are integers from 0 to 3, checked above, to index this 4 by 4 table. They
+            // are cast from double, so 2.7 becomes 2.
             int[,] confusion = new int[4, 4];
             int correctCount = 0;
             for (int i = 0; i < instCount; i++)
@@ -287,7 +286,11 @@ namespace Nearest_Neighbor
             // the number of columns.
             string curLine = SR.ReadLine();
 
-            if (curLine == null) return;
+            if (curLine == null)
+            {
+                SR.Close();
+                return;
+            }
             classListBox.Items.Clear();
             attrListBox.Items.Clear();
             string[] labels = curLine.Split(",".ToCharArray());
@@ -299,11 +302,23 @@ namespace Nearest_Neighbor
             for (int i = 0; i < temp.Length; i++)
                 temp[i] = new List<double>();
 
-            while ((curLine = SR.ReadLine()) != null)
+            try
             {
-                string[] Line = curLine.Split(",".ToCharArray());
-                for (int i = 0; i < Line.Length; i++)
-                    temp[i].Add(double.Parse(Line[i]));
+                while ((curLine = SR.ReadLine()) != null)
+                {
+                    string[] Line = curLine.Split(",".ToCharArray());
+                    // Past the end of a record, or of the header, the index throws.
+                    for (int i = 0; i < Math.Max(Line.Length, temp.Length); i++)
+                        temp[i].Add(double.Parse(Line[i]));
+                }
+            }
+            catch (Exception)
+            {
+                // A field that is no number, or a record of another length than the header, leaves
+                // no data.
+                SR.Close();
+                FullData = null;
+                return;
             }
 
             SR.Close();
