@@ -63,6 +63,11 @@ public class EVAnalyzerTests
         mouse("MouseDown", MouseButtons.Left, 0, 10);
         mouse("MouseUp", MouseButtons.Left, w + 5, 10);
         Assert.That(plot.FreqWindow, Is.EqualTo(1000).Within(10));
+
+        // A click without a drag selects no range.
+        mouse("MouseDown", MouseButtons.Left, w / 2, 10);
+        mouse("MouseUp", MouseButtons.Left, w / 2, 10);
+        Assert.That(plot.FreqWindow, Is.EqualTo(1000).Within(10));
     }
 
     [Test]

@@ -110,12 +110,20 @@ namespace EVAnalyzer
             // Releasing outside the control discards the selection without zooming.
             if (e.X > this.Width || e.X < 0 || e.Y < 0 || e.Y > this.Height)
             {
+                zoomX = -1;
                 this.Invalidate();
                 return;
             }
 
             int newStart = (int)(((double)e.X / (double)this.Width) * freqWindow + freqStart);
             int oldStart = zoomX;
+            // A click without a drag selects no range, so it is discarded too.
+            if (newStart == oldStart)
+            {
+                zoomX = -1;
+                this.Invalidate();
+                return;
+            }
 
             // Dragging right to left is allowed, so the lower frequency becomes the new start.
             if (newStart < oldStart)
@@ -238,11 +246,13 @@ namespace EVAnalyzer
                 else
                     g.DrawLine(fg, i, this.Height, i, this.Height - (int)(this.Height * samples[i]));
             }
+            fg.Dispose();
+            bg.Dispose();
 
             // Markers outside the visible frequency range are not drawn.
             if (showF0 && F0Loc >= 0 && F0Loc < this.Width)
             {
-                g.DrawLine(new Pen(Color.Red, 2), F0Loc, this.Height - 1, F0Loc, 0);
+                using (Pen red = new Pen(Color.Red, 2)) g.DrawLine(red, F0Loc, this.Height - 1, F0Loc, 0);
             }
             if (showPeaks)
             {
@@ -250,7 +260,7 @@ namespace EVAnalyzer
                 {
                     if (p >= 0 && p < this.Width)
                     {
-                        g.DrawLine(new Pen(Color.Blue, 2), p, this.Height - 1, p, 0);
+                        using (Pen blue = new Pen(Color.Blue, 2)) g.DrawLine(blue, p, this.Height - 1, p, 0);
                     }
                 }
             }
