@@ -107,23 +107,17 @@ namespace EVAnalyzer
                 return;
             selLoc1 = -1;
             selLoc2 = -1;
-            // Releasing outside the control discards the selection without zooming.
-            if (e.X > this.Width || e.X < 0 || e.Y < 0 || e.Y > this.Height)
+            int newStart = (int)(((double)e.X / (double)this.Width) * freqWindow + freqStart);
+            // Releasing outside the control, or at the pressed frequency (a click without a drag),
+            // discards the selection without zooming.
+            if (e.X > this.Width || e.X < 0 || e.Y < 0 || e.Y > this.Height || newStart == zoomX)
             {
                 zoomX = -1;
                 this.Invalidate();
                 return;
             }
 
-            int newStart = (int)(((double)e.X / (double)this.Width) * freqWindow + freqStart);
             int oldStart = zoomX;
-            // A click without a drag selects no range, so it is discarded too.
-            if (newStart == oldStart)
-            {
-                zoomX = -1;
-                this.Invalidate();
-                return;
-            }
 
             // Dragging right to left is allowed, so the lower frequency becomes the new start.
             if (newStart < oldStart)
