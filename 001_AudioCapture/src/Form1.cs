@@ -635,14 +635,6 @@ namespace AudioCapture
                     sample1Btn.Visible = false;
                     continueBtn.Enabled = true;
                 }
-                if (stage == 3)
-                {
-                    pb1.Image = AudioCapture.Properties.Resources.Survey;
-                    yearsBox.Visible = true;
-                    yearsLbl.Visible = true;
-                    maleRBtn.Visible = true;
-                    femaleRBtn.Visible = true;
-                }
                 if (stage == 2)
                 {
                     pb1.Image = AudioCapture.Properties.Resources.AttachTest;
@@ -657,6 +649,14 @@ namespace AudioCapture
                     yearsLbl.Visible = false;
                     maleRBtn.Visible = false;
                     femaleRBtn.Visible = false;
+                }
+                if (stage == 3)
+                {
+                    pb1.Image = AudioCapture.Properties.Resources.Survey;
+                    yearsBox.Visible = true;
+                    yearsLbl.Visible = true;
+                    maleRBtn.Visible = true;
+                    femaleRBtn.Visible = true;
                 }
             }
         }
