@@ -95,7 +95,7 @@ namespace EVAnalyzer
             {
                 // Converts pixel x to a frequency, e.g. Width 500, freqWindow 4000, freqStart
                 // 1000, x 250 gives 3000 Hz.
-                zoomX = (int)(((double)e.X / (double)this.Width) * freqWindow + freqStart);
+                zoomX = (int)(((double)e.X / this.Width) * freqWindow + freqStart);
                 selLoc1 = e.X;
             }
         }
@@ -107,7 +107,7 @@ namespace EVAnalyzer
                 return;
             selLoc1 = -1;
             selLoc2 = -1;
-            int newStart = (int)(((double)e.X / (double)this.Width) * freqWindow + freqStart);
+            int newStart = (int)(((double)e.X / this.Width) * freqWindow + freqStart);
             // Releasing outside the control, or at the pressed frequency (a click without a drag),
             // discards the selection without zooming.
             if (e.X > this.Width || e.X < 0 || e.Y < 0 || e.Y > this.Height || newStart == zoomX)
@@ -161,7 +161,7 @@ namespace EVAnalyzer
             // Analysed at the centre of the sample window; a pitch outside the range gives a
             // position that painting skips.
             if (showF0)
-                F0Loc = (int)(((double)(wd.getFundamentalAtSample((window / 2) + start, window, leftChannel, 100).Hz - freqStart) / (double)freqWindow) * this.Width);
+                F0Loc = (int)(((wd.getFundamentalAtSample((window / 2) + start, window, leftChannel, 100).Hz - freqStart) / freqWindow) * this.Width);
 
             // Peaks are only refreshed while shown, so stale ones remain until then.
             if (showPeaks)
@@ -169,7 +169,7 @@ namespace EVAnalyzer
                 double[] peaksD = wd.getPeaks((window / 2) + start, window, leftChannel, 100);
                 peaks = new int[peaksD.Length];
                 for (int i = 0; i < peaksD.Length; i++)
-                    peaks[i] = (int)(((double)(peaksD[i] - freqStart) / (double)freqWindow) * this.Width);
+                    peaks[i] = (int)(((peaksD[i] - freqStart) / freqWindow) * this.Width);
             }
         }
 
@@ -215,9 +215,9 @@ namespace EVAnalyzer
                 }
                 this.Invalidate();
             }
-            mX = ((double)e.X / (double)this.Width) * freqWindow + freqStart;
+            mX = ((double)e.X / this.Width) * freqWindow + freqStart;
             // Zero at the bottom edge, one at the top.
-            mY = (double)(this.Height - e.Y) / (double)this.Height;
+            mY = (double)(this.Height - e.Y) / this.Height;
         }
 
         protected override void OnPaint(PaintEventArgs e)
