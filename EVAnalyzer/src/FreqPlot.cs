@@ -176,20 +176,20 @@ namespace EVAnalyzer
         /// <summary>
         /// Sets every field first so the data is rebuilt once, not once per property setter.
         /// </summary>
-        public void InitializeData(WaveData wd2, int window2, int start2, int freqWin, int freqStart,
-            bool lC, bool lM, bool iS, bool sF0, bool sPeaks)
+        public void InitializeData(WaveData wd, int window, int start, int freqWindow, int freqStart,
+            bool leftChannel, bool logMag, bool smoothed, bool showF0, bool showPeaks)
         {
-            wd = wd2;
-            showF0 = sF0;
-            smoothed = iS;
-            showPeaks = sPeaks;
+            this.wd = wd;
+            this.showF0 = showF0;
+            this.smoothed = smoothed;
+            this.showPeaks = showPeaks;
 
-            window = window2;
-            start = start2;
-            freqWindow = freqWin;
+            this.window = window;
+            this.start = start;
+            this.freqWindow = freqWindow;
             this.freqStart = freqStart;
-            leftChannel = lC;
-            logMag = lM;
+            this.leftChannel = leftChannel;
+            this.logMag = logMag;
             InitializeData();
         }
 
