@@ -153,8 +153,8 @@ namespace Nearest_Neighbor
                 }
                 else if (alikeCount == best)
                 {
-                    // bestDistance sums the candidate label and curDistance sums the current
-                    // winner. The candidate replaces the winner only when its sum is strictly
+                    // curDistance sums the distances of label i and bestDistance those of the
+                    // winner so far. Label i replaces the winner only when its sum is strictly
                     // smaller.
                     double bestDistance = 0.0;
                     double curDistance = 0.0;
@@ -162,14 +162,14 @@ namespace Nearest_Neighbor
                     {
                         if (labels[j] == labels[i])
                         {
-                            bestDistance += match[j, 1];
+                            curDistance += match[j, 1];
                         }
                         if (bestValue == labels[j])
                         {
-                            curDistance += match[j, 1];
+                            bestDistance += match[j, 1];
                         }
                     }
-                    if (bestDistance < curDistance)
+                    if (curDistance < bestDistance)
                     {
                         best = alikeCount;
                         bestValue = labels[i];
@@ -215,18 +215,18 @@ namespace Nearest_Neighbor
             {
                 for (int j = 0; j < instCount; j++)
                 {
-                    double z = 0.0;
+                    double sum = 0.0;
                     for (int p = 0; p < attrCount; p++)
                     {
                         if (!attrListBox.SelectedIndices.Contains(p))
                             continue;
 
-                        double temp = FullData[p, i] - FullData[p, j];
-                        temp *= temp;
-                        z += temp;
+                        double diff = FullData[p, i] - FullData[p, j];
+                        diff *= diff;
+                        sum += diff;
                     }
 
-                    distances[i, j] = Math.Sqrt(z);
+                    distances[i, j] = Math.Sqrt(sum);
                 }
             }
 
@@ -298,18 +298,18 @@ namespace Nearest_Neighbor
             attrListBox.Items.AddRange(labels);
             classListBox.Items.AddRange(labels);
 
-            List<double>[] temp = new List<double>[labels.Length];
-            for (int i = 0; i < temp.Length; i++)
-                temp[i] = new List<double>();
+            List<double>[] columns = new List<double>[labels.Length];
+            for (int i = 0; i < columns.Length; i++)
+                columns[i] = new List<double>();
 
             try
             {
                 while ((curLine = SR.ReadLine()) != null)
                 {
-                    string[] Line = curLine.Split(",".ToCharArray());
+                    string[] fields = curLine.Split(",".ToCharArray());
                     // Past the end of a record, or of the header, the index throws.
-                    for (int i = 0; i < Math.Max(Line.Length, temp.Length); i++)
-                        temp[i].Add(double.Parse(Line[i]));
+                    for (int i = 0; i < Math.Max(fields.Length, columns.Length); i++)
+                        columns[i].Add(double.Parse(fields[i]));
                 }
             }
             catch (Exception)
@@ -323,15 +323,15 @@ namespace Nearest_Neighbor
 
             SR.Close();
 
-            this.FullData = new double[temp.Length, temp[0].Count];
-            this.attrCount = temp.Length;
+            this.FullData = new double[columns.Length, columns[0].Count];
+            this.attrCount = columns.Length;
             // The record count comes from the first column, so every column needs the same number
             // of values.
-            this.instCount = temp[0].Count;
+            this.instCount = columns[0].Count;
 
-            for (int i = 0; i < temp.Length; i++)
-                for (int j = 0; j < temp[0].Count; j++)
-                    FullData[i, j] = temp[i][j];
+            for (int i = 0; i < columns.Length; i++)
+                for (int j = 0; j < columns[0].Count; j++)
+                    FullData[i, j] = columns[i][j];
 
         }
     }
