@@ -72,9 +72,7 @@ namespace Nearest_Neighbor
             double[] labels = new double[k];
             for (int i = 0; i < k; i++)
             {
-                double sl = FullData[classListBox.SelectedIndex, (int)match[i, 0]];
-
-                labels[i] = sl;
+                labels[i] = FullData[classListBox.SelectedIndex, (int)match[i, 0]];
             }
 
             return getMode(labels, match);
@@ -236,16 +234,14 @@ namespace Nearest_Neighbor
             int correctCount = 0;
             for (int i = 0; i < instCount; i++)
             {
-                int loc = i;
-
-                int assLabel = (int)getLabel(k, loc);
-                int theoLabel = (int)FullData[classListBox.SelectedIndex, loc];
+                int assLabel = (int)getLabel(k, i);
+                int theoLabel = (int)FullData[classListBox.SelectedIndex, i];
 
                 confusion[assLabel, theoLabel]++;
 
                 bool correct = (assLabel == theoLabel);
 
-                resultBox.Text = resultBox.Text + "\n" + getDesc(k, loc);
+                resultBox.Text = resultBox.Text + "\n" + getDesc(k, i);
                 resultBox.Text = resultBox.Text + "\n" + assLabel + ", " + theoLabel + ", " + correct;
 
                 if (correct)
