@@ -95,12 +95,11 @@ namespace AudioCapture
         /// </summary>
         private void generateNewSubject()
         {
-            DirectoryInfo diTemp = new DirectoryInfo(initialPath + "\\Subjects");
-            DirectoryInfo[] diTempArray = diTemp.GetDirectories();
+            DirectoryInfo subjectsDir = new DirectoryInfo(initialPath + "\\Subjects");
             // The new number is the count of existing subfolders of any name, plus one, or the
             // next one up whose folder does not exist yet. For example, three folders give
             // Subject_4. The Subjects folder must already exist, or GetDirectories throws.
-            subjectID = diTempArray.Length + 1;
+            subjectID = subjectsDir.GetDirectories().Length + 1;
             while (Directory.Exists(initialPath + "\\Subjects\\Subject_" + subjectID)) subjectID++;
 
             Directory.CreateDirectory(initialPath+"\\Subjects\\Subject_" + subjectID);
@@ -179,10 +178,10 @@ namespace AudioCapture
             if (stage == 4)
             {
                 // Do not proceed until years of experience entered
-                double y = 0;
+                double years = 0;
                 try
                 {
-                    y = Double.Parse(yearsBox.Text);
+                    years = Double.Parse(yearsBox.Text);
                 }
                 catch (Exception e2)
                 {
@@ -197,7 +196,7 @@ namespace AudioCapture
                 StreamWriter sw = new StreamWriter(SubjectDirectory.FullName + "\\info.txt");
                 // The years are truncated to a whole number, so 2.9 is written as 2. info.txt is
                 // overwritten each time stage 4 is passed.
-                sw.WriteLine((int)y);
+                sw.WriteLine((int)years);
                 if (maleRBtn.Checked) sw.WriteLine("male");
                 else sw.WriteLine("female");
                 sw.Close();
@@ -761,8 +760,8 @@ namespace AudioCapture
         private void saveTest(object sender, EventArgs e)
         {
             sampleTester.Stop();
-            Label l1 = sample1Lbl;
-            Button b1 = sample1Btn;
+            Label sampleLbl = sample1Lbl;
+            Button sampleBtn = sample1Btn;
             string commandStr;
             // A value of 0 means no sample has been started since the form opened or since the
             // last reset.
@@ -770,8 +769,8 @@ namespace AudioCapture
                 return;
             if (sampleOn==2)
             {
-                l1 = sample2Lbl;
-                b1 = sample2Btn;
+                sampleLbl = sample2Lbl;
+                sampleBtn = sample2Btn;
             }
             commandStr = "stop MediaFile";
             WinMM.mciSendString(commandStr, null, 0, IntPtr.Zero);
@@ -784,9 +783,9 @@ namespace AudioCapture
             commandStr = "close MediaFile";
             WinMM.mciSendString(commandStr, null, 0, IntPtr.Zero);
 
-            l1.Text = "Data Recorded";
-            b1.Text = "Resample";
-            l1.ForeColor = Color.Blue;
+            sampleLbl.Text = "Data Recorded";
+            sampleBtn.Text = "Resample";
+            sampleLbl.ForeColor = Color.Blue;
             sample1Btn.Enabled = true;
             sample2Btn.Enabled = true;
 
